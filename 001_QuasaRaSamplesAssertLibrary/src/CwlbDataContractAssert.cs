@@ -19,7 +19,7 @@ namespace QuasaRa.Samples.AssertLibrary
     /// </summary>
     /// <param name="typeValidate">Der zu überprüfende Datenvertrag.</param>
     /// <param name="cstrExcludedMember">Die von der Ueberpruefung auszuschließenden Mitglieder der Klasse.</param>
-    public static void IsValidDataContract(Type typeValidate, List<string> cstrExcludedMember)
+    public static void IsValidDataContract(Type typeValidate, List<string> cstrExcludedMember = null)
     {
       // A null typeValidate causes a NullReferenceException here before any assertion is made.
       // Interfaces, among others, fail this check.

@@ -47,21 +47,21 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
             int actual;
             // Every call has at least one zero factor, so the product is 0 whatever the other
             // values are, including int.MinValue and int.MaxValue, and no overflow can occur.
-            actual = target.DemoMethod(0, 0, 0, "{0} * {1} * {2} = {3}");
+            actual = target.DemoMethod(30, 0, 0, "{0} * {1} * {2} = {3}");
             Assert.AreEqual(0, actual, "Das Resultat sollte den Wert 0 aufweisen");
             actual = target.DemoMethod(30, 0, 0, "{0} * {1} * {2} = {3}");
             Assert.AreEqual(0, actual, "Das Resultat sollte den Wert 0 aufweisen");
             actual = target.DemoMethod(60, 0, 0, "{0} * {1} * {2} = {3}");
             Assert.AreEqual(0, actual, "Das Resultat sollte den Wert 0 aufweisen");
-            actual = target.DemoMethod(0, -30, 0, "{0} * {1} * {2} = {3}");
+            actual = target.DemoMethod(30, -30, 0, "{0} * {1} * {2} = {3}");
             Assert.AreEqual(0, actual, "Das Resultat sollte den Wert 0 aufweisen");
-            actual = target.DemoMethod(0, 30, 0, "{0} * {1} * {2} = {3}");
+            actual = target.DemoMethod(30, 30, 0, "{0} * {1} * {2} = {3}");
             Assert.AreEqual(0, actual, "Das Resultat sollte den Wert 0 aufweisen");
-            // With int.MinValue as the third factor the product stays 0 only because a factor is
-            // 0; change either zero and the multiplication can overflow.
-            actual = target.DemoMethod(0, 0, int.MinValue, "{0} * {1} * {2} = {3}");
+            // With int.MinValue as the third factor the product stays 0 only because the second
+            // factor is 0; change it and the multiplication can overflow.
+            actual = target.DemoMethod(30, 0, int.MinValue, "{0} * {1} * {2} = {3}");
             Assert.AreEqual(0, actual, "Das Resultat sollte den Wert 0 aufweisen");
-            actual = target.DemoMethod(0, 0, int.MaxValue, "{0} * {1} * {2} = {3}");
+            actual = target.DemoMethod(30, 0, int.MaxValue, "{0} * {1} * {2} = {3}");
             Assert.AreEqual(0, actual, "Das Resultat sollte den Wert 0 aufweisen");
         }
 
