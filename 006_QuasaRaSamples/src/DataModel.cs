@@ -9,7 +9,7 @@ namespace QuasaRa.Samples
 	/// IsReference makes the serializer write each object once and refer back to it by id, so the
 	/// ParentOrganization and Content links can form cycles without endless output.
 	/// </summary>
-	[DataContract(Name = "OrganizationPart", Namespace = "http://contracts.example/Samples/Data", IsReference = true)]
+	[DataContract(Name = "OrganizationPart", Namespace = "http://QuasaRa.net/Samples/Data", IsReference = true)]
 	[KnownType("GetKnownTypes")]
 	public abstract class CwlbOrganizationPart : IwlbOrganizationPart, IExtensibleDataObject
 	{
@@ -46,7 +46,7 @@ namespace QuasaRa.Samples
 		#endregion IExtensibleDataObject Implementation
 	}
 
-	[DataContract(Name = "StructureElement", Namespace = "http://contracts.example/Samples/Data", IsReference = true)]
+	[DataContract(Name = "StructureElement", Namespace = "http://QuasaRa.net/Samples/Data", IsReference = true)]
 	public abstract class CwlbStructureElement : CwlbOrganizationPart
 	{
 		/// <summary>
@@ -57,12 +57,12 @@ namespace QuasaRa.Samples
 		public List<CwlbOrganizationPart> Content { get; set; }
 	}
 
-	[DataContract(Name = "OrganizationElement", Namespace = "http://contracts.example/Samples/Data", IsReference = true)]
+	[DataContract(Name = "OrganizationElement", Namespace = "http://QuasaRa.net/Samples/Data", IsReference = true)]
 	public abstract class CwlbOrganizationElement : CwlbOrganizationPart
 	{
 	}
 
-	[DataContract(Name = "Person", Namespace = "http://contracts.example/Samples/Data", IsReference = true)]
+	[DataContract(Name = "Person", Namespace = "http://QuasaRa.net/Samples/Data", IsReference = true)]
 	[DebuggerDisplay("{Name} - {FirstName}")]
 	public class CwlbPerson : CwlbOrganizationElement
 	{
@@ -70,7 +70,7 @@ namespace QuasaRa.Samples
 		public string FirstName { get; set; }
 	}
 
-	[DataContract(Name = "Organization", Namespace = "http://contracts.example/Samples/Data", IsReference = true)]
+	[DataContract(Name = "Organization", Namespace = "http://QuasaRa.net/Samples/Data", IsReference = true)]
 	[DebuggerDisplay("{Name} - Manager: {Manager.Name}")]
 	public class CwlbOrganization : CwlbStructureElement
 	{
@@ -78,7 +78,7 @@ namespace QuasaRa.Samples
 		public CwlbPerson Manager { get; set; }
 	}
 
-	[DataContract(Name = "Company", Namespace = "http://contracts.example/Samples/Data", IsReference = true)]
+	[DataContract(Name = "Company", Namespace = "http://QuasaRa.net/Samples/Data", IsReference = true)]
 	[DebuggerDisplay("{Name} - CEO: {CEO.Name}")]
 	public class CwlbCompany : CwlbStructureElement
 	{

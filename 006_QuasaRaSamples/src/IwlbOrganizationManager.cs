@@ -2,7 +2,7 @@ using System.ServiceModel;
 
 namespace QuasaRa.Samples
 {
-	[ServiceContract(Namespace = "http://contracts.example/Samples", Name = "OrganizationManager")]
+	[ServiceContract(Namespace = "http://QuasaRa.net/Samples", Name = "OrganizationManager")]
 	public interface IwlbOrganizationManager
 	{
 		/// <summary>

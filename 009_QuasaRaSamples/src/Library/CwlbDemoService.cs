@@ -69,6 +69,26 @@ namespace QuasaRa.Samples.Library
                 && (objItem.DateTimeValue.Day == Convert.ToInt32(day)));
             
         }
+
+        public CwlbDemoData DefineDemoData(string year, string month, string day, CwlbDemoData demoData)
+        {
+            // Das Datum wird wie bei den Abfragen aus den Zeichenfolgen gebildet; ein ungültiger
+            // Tag wie 2013/2/30 wirft ArgumentOutOfRangeException.
+            DateTime objDate = new DateTime(Convert.ToInt32(year), Convert.ToInt32(month), Convert.ToInt32(day));
+            demoData.DateTimeValue = objDate;
+
+            // Ein bereits vorhandenes Element dieses Tages wird ersetzt, sonst wird angefügt.
+            int iIndex = _cobjData.FindIndex(objItem => objItem.DateTimeValue.Date == objDate);
+            if (iIndex >= 0)
+            {
+                _cobjData[iIndex] = demoData;
+            }
+            else
+            {
+                _cobjData.Add(demoData);
+            }
+            return demoData;
+        }
         #endregion
     }
 }
