@@ -18,8 +18,10 @@ namespace QuasaRa.Samples
                 // Initialize the ServiceHost with our implementation and the
                 // IwlbDemoService Interface
                 serviceHost = new ServiceHost(typeof(CwlbDemoService));
-                serviceHost.AddServiceEndpoint(typeof(IwlbDemoService), new NetTcpBinding(SecurityMode.None), 
-                    String.Format("net.tcp://localhost:4711/{0}", "LearningWcf"));
+                ServiceEndpoint objEndpoint = serviceHost.AddServiceEndpoint(typeof(IwlbDemoService), new NetTcpBinding(SecurityMode.None), 
+                    String.Format("net.tcp://localhost:4711/{0}", "DemoService"));
+                // Der Inspektor setzt die Kultur jeder Anfrage aus den Headern des Clients
+                objEndpoint.Behaviors.Add(new CwlbServerMessageBehavior<CwlbServerMessageInspector>());
                 ServiceThrottlingBehavior throttle = new ServiceThrottlingBehavior();
                 // The metadata behavior must exist before Open, otherwise the IMetadataExchange
                 // endpoint below has no metadata to serve.
@@ -30,10 +32,10 @@ namespace QuasaRa.Samples
                     serviceHost.Description.Behaviors.Add(smb);
                 }
 
-                // Both endpoints share port 4711 and differ only by path, so clients find the
-                // service at LearningWcf and its metadata at mex.
+                // The metadata gets a port of its own (4712), because Mono cannot open two
+                // listeners on one port; clients find the service at 4711/DemoService.
                 serviceHost.AddServiceEndpoint(typeof(IMetadataExchange),
-                    new NetTcpBinding(SecurityMode.None), String.Format("net.tcp://localhost:4711/mex"));
+                    new NetTcpBinding(SecurityMode.None), String.Format("net.tcp://localhost:4712/mex"));
 
                 // Open the ServiceHost
                 serviceHost.Open();

@@ -11,7 +11,7 @@ namespace QuasaRa.Samples.LearningWcfClient
             try
             {
                 // The address string is passed exactly as written, including its leading space.
-                objClient = new CwlbRichClient(new System.ServiceModel.NetTcpBinding(), new System.ServiceModel.EndpointAddress(@" net.tcp://localhost:4711/DemoService"));
+                objClient = new CwlbRichClient(new System.ServiceModel.NetTcpBinding(System.ServiceModel.SecurityMode.None), new System.ServiceModel.EndpointAddress(@" net.tcp://localhost:4711/DemoService"));
                 
                 // DemoParamCheckPart1 ends with a call outside any try, so a failure there skips
                 // all later demos and goes to the outer catch.

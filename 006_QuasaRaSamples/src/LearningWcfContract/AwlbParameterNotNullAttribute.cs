@@ -41,7 +41,7 @@ namespace QuasaRa.Samples.LearningWcfContract
             // throws before the request is sent. SyncMethod supplies the parameter names and order
             // that BeforeCall pairs with the input array; an operation declared only in async form
             // would leave it null.
-            objClientOperation.ClientParameterInspectors.Add(
+            objClientOperation.ParameterInspectors.Add(
                new CwlbParameterNotNullInspector(
                   objOperationDescription.SyncMethod,
                   ParameterNotNull));
