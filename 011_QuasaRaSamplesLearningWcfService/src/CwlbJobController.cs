@@ -36,7 +36,7 @@ namespace QuasaRa.Samples.LearningWcfService
                 // Sind noch Ressourcen für Worker frei?
                 if (iRunningJobs <= this.MaxRunningJobs)
                 {
-                    var cobjPlannedJobs = JobCollection.Where(objWorker => objWorker.Job.Status == EwlbJobState.Planned)
+                    var cobjPlannedJobs = JobCollection.Where(objWorker => objWorker.Job.Status == EwlbJobState.Scheduled)
                         .OrderBy(objWorker => objWorker.Job.SendToService);
 
                     var cobjStartableJobs = cobjPlannedJobs.Take(MaxRunningJobs - iRunningJobs);
@@ -92,9 +92,9 @@ namespace QuasaRa.Samples.LearningWcfService
                 // Den Status des Jobs prüfen.
                 switch (objWorker.Job.Status)
                 {
-                    case EwlbJobState.Planned: // Muss nicht abgebrochen werden - kein Thread vorhanden.
-                    case EwlbJobState.Successful: // Muss nicht abgebrochen werden - hat erfolgreich geendet.
-                    case EwlbJobState.Failed: // Muss nicht abgebrochen werden - hat Probleme gemacht.
+                    case EwlbJobState.Scheduled: // Muss nicht abgebrochen werden - kein Thread vorhanden.
+                    case EwlbJobState.Ended: // Muss nicht abgebrochen werden - hat erfolgreich geendet.
+                    case EwlbJobState.Exception: // Muss nicht abgebrochen werden - hat Probleme gemacht.
                     case EwlbJobState.Cancelled: // Muss nicht abgebrochen werden - wurde bereits abgebrochen.
                         JobCollection.Remove(objWorker);
                         return true;

@@ -78,7 +78,7 @@ namespace QuasaRa.Samples.LearningWcfService
                     }
                     else
                     {
-                        this.Job.Status = EwlbJobState.Successful;
+                        this.Job.Status = EwlbJobState.Ended;
                     }
                 }
             }
@@ -86,7 +86,7 @@ namespace QuasaRa.Samples.LearningWcfService
             {
                 lock (CwlbJobController.Synchronize)
                 {
-                    this.Job.Status = EwlbJobState.Failed;
+                    this.Job.Status = EwlbJobState.Exception;
                 }
             }
             finally

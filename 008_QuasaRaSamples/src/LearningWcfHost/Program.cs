@@ -13,11 +13,16 @@ namespace QuasaRa.Samples.LearningWcfHost
             ServiceHost host1 = null;
             ServiceHost host2 = null;
             ServiceHost host3 = null;
+            ServiceHost host4 = null;
+            ServiceHost host5 = null;
             try
             {
                 host1 = new ServiceHost(typeof(CwlbDemoServicePerSession));
                 host2 = new ServiceHost(typeof(CwlbDemoWorkerService));
                 host3 = new ServiceHost(typeof(CwlbDemoDispatcherService));
+                // Dokumentverwaltung (Duplex) und Dokument-Stream für den Dokument-Client
+                host4 = new ServiceHost(typeof(CwlbDocumentManager));
+                host5 = new ServiceHost(typeof(CwlbDocumentStream));
 
 
                 // If one Open throws, the later hosts stay Created and are neither closed nor
@@ -25,6 +30,8 @@ namespace QuasaRa.Samples.LearningWcfHost
                 host1.Open();
                 host2.Open();
                 host3.Open();
+                host4.Open();
+                host5.Open();
 
                 Console.WriteLine("Host startet ...");
                 // Blocks until a key press; the services serve requests only while this call
@@ -70,6 +77,28 @@ namespace QuasaRa.Samples.LearningWcfHost
                     else if (host3.State == CommunicationState.Faulted)
                     {
                         host3.Abort();
+                    }
+                }
+                if (host4 != null)
+                {
+                    if (host4.State == CommunicationState.Opened)
+                    {
+                        host4.Close();
+                    }
+                    else if (host4.State == CommunicationState.Faulted)
+                    {
+                        host4.Abort();
+                    }
+                }
+                if (host5 != null)
+                {
+                    if (host5.State == CommunicationState.Opened)
+                    {
+                        host5.Close();
+                    }
+                    else if (host5.State == CommunicationState.Faulted)
+                    {
+                        host5.Abort();
                     }
                 }
             }
