@@ -1,0 +1,9 @@
+namespace QuasaRa.Samples
+{
+    /// <summary>
+    /// Application host
+    /// </summary>
+    public partial class App
+    {
+    }
+}
