@@ -54,9 +54,10 @@ namespace QuasaRa.Samples.ClientUIExample
     {
         private static void Main()
         {
-            CwlbDemoServiceClient objClient = new CwlbDemoServiceClient("net.tcp://localhost:4713/DemoService");
+            CwlbDemoServiceClient objClient = null;
             try
             {
+                objClient = new CwlbDemoServiceClient("net.tcp://localhost:4713/DemoService");
                 CwlbPing objPing = objClient.Ping(new CwlbPing { ClientName = Environment.MachineName, ClientSent = DateTime.UtcNow, Load = 16 });
                 Console.WriteLine("Ping: Antwort von {0} mit {1} Bytes", objPing.ServerName, objPing.Data.Length);
 
@@ -72,7 +73,10 @@ namespace QuasaRa.Samples.ClientUIExample
             finally
             {
                 // Abort statt Close: unter Mono läuft das Schließen eines Duplex-Kanals in ein Timeout.
-                ((IClientChannel)objClient.Proxy).Abort();
+                if (objClient != null)
+                {
+                    ((IClientChannel)objClient.Proxy).Abort();
+                }
             }
         }
     }
