@@ -102,8 +102,9 @@ namespace QuasaRa.Samples.LearningWcfHost.Test
                 Assert.IsTrue(objCallback.Times.TryTake(out dtTime, Wait));
                 objProxy.Unregister();
 
-                CwlbAsyncData objData = objProxy.EndLongTermActionFull(objProxy.BeginLongTermActionFull(new CwlbAsyncData { Duration = 1 }, null, null));
-                Assert.AreEqual(10, objData.Data.Length);
+                CwlbAsyncData objData = objProxy.EndLongTermActionFull(objProxy.BeginLongTermActionFull(new CwlbAsyncData { Duration = 1, Load = 4, MinimalValue = 5, MaximalValue = 9 }, null, null));
+                Assert.AreEqual(4, objData.Data.Length);
+                Assert.IsTrue(objData.Data.All(iValue => iValue >= 5 && iValue < 9));
                 ((IClientChannel)objProxy).Abort();
             }
             finally

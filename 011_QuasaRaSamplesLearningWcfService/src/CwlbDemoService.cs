@@ -182,10 +182,10 @@ namespace QuasaRa.Samples.LearningWcfService
                     Thread.Sleep(1000);
                 }
 
-                objResult.Data.Data = new int[10];
+                objResult.Data.Data = new int[objResult.Data.Load];
                 for (int iRun = 0; iRun < objResult.Data.Data.Length; iRun++)
                 {
-                    objResult.Data.Data[iRun] = objRandom.Next(0, 100);
+                    objResult.Data.Data[iRun] = objRandom.Next(objResult.Data.MinimalValue, objResult.Data.MaximalValue);
                 }
             }
             catch (Exception objError)
