@@ -1,5 +1,8 @@
 using System;
 using System.Globalization;
+using System.IO;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Threading;
@@ -79,6 +82,29 @@ namespace QuasaRa.Samples.DemoHost.Test
         }
 
         /// <summary>
+        /// Auf einem Endpunkt ohne Sitzung (z.B. BasicHttpBinding) wird der Aufruf mit leerer
+        /// Sitzung protokolliert.
+        /// </summary>
+        [TestMethod]
+        public void LoggingInspectorLogsRequestsWithoutSession()
+        {
+            Message objRequest = Message.CreateMessage(MessageVersion.Soap11, "http://QuasaRa.net/Samples/IwlbDemoService/DemoFault");
+            IClientChannel objChannel = (IClientChannel)new CwlbChannelWithoutSession().GetTransparentProxy();
+            TextWriter objConsole = Console.Out;
+            StringWriter objOut = new StringWriter();
+            Console.SetOut(objOut);
+            try
+            {
+                new CwlbLoggingMessageInspector().AfterReceiveRequest(ref objRequest, objChannel, new InstanceContext(new CwlbDemoService()));
+            }
+            finally
+            {
+                Console.SetOut(objConsole);
+            }
+            Assert.AreEqual("CwlbDemoService->->http://localhost:4731/DemoService.DemoFault", objOut.ToString().Trim());
+        }
+
+        /// <summary>
         /// Lässt den Fehler erzeugen und liefert den Text des Fehlerdetails; der Grund muss die
         /// Meldung der Ausnahme sein.
         /// </summary>
@@ -89,6 +115,23 @@ namespace QuasaRa.Samples.DemoHost.Test
             MessageFault objMessageFault = MessageFault.CreateFault(objFault, int.MaxValue);
             Assert.AreEqual(excObject.Message, objMessageFault.Reason.GetMatchingTranslation().Text);
             return objMessageFault.GetDetail<CwlbDemoFault>().Message;
+        }
+
+        /// <summary>
+        /// Kanal ohne Sitzung: SessionId ist null, LocalAddress die Adresse des Endpunkts.
+        /// </summary>
+        private class CwlbChannelWithoutSession : RealProxy
+        {
+            public CwlbChannelWithoutSession() : base(typeof(IClientChannel))
+            {
+            }
+
+            public override IMessage Invoke(IMessage objMessage)
+            {
+                IMethodCallMessage objCall = (IMethodCallMessage)objMessage;
+                object objResult = objCall.MethodName == "get_LocalAddress" ? new EndpointAddress("http://localhost:4731/DemoService") : null;
+                return new ReturnMessage(objResult, null, 0, objCall.LogicalCallContext, objCall);
+            }
         }
     }
 }

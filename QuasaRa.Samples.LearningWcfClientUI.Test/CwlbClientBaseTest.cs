@@ -28,11 +28,33 @@ namespace QuasaRa.Samples.LearningWcfClientUI.Test
             try
             {
                 Assert.AreEqual(8, objClient.Ping(new CwlbPing { Load = 8 }).Data.Length);
+
+                // Ohne Proxy erzeugt CheckChannel beim ersten Aufruf den ersten.
+                CwlbFirstCallClient objFirstCall = new CwlbFirstCallClient(strAddress);
+                Assert.AreEqual(4, objFirstCall.Ping(new CwlbPing { Load = 4 }).Data.Length);
+                ((IClientChannel)objFirstCall.Proxy).Abort();
             }
             finally
             {
                 ((IClientChannel)objClient.Proxy).Abort();
                 objHost.Abort();
+            }
+        }
+
+        /// <summary>
+        /// Client, der im Konstruktor keinen Proxy erzeugt.
+        /// </summary>
+        private class CwlbFirstCallClient : CwlbCallbackClientBase<IwlbDemoService, CwlbDemoServiceCallback>
+        {
+            public CwlbFirstCallClient(string strAddress)
+                : base(new NetTcpBinding(SecurityMode.None), new EndpointAddress(strAddress), null)
+            {
+            }
+
+            public CwlbPing Ping(CwlbPing objPing)
+            {
+                CheckChannel();
+                return ExecuteFunc(Proxy.Ping, objPing);
             }
         }
     }

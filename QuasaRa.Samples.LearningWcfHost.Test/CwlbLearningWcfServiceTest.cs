@@ -105,6 +105,17 @@ namespace QuasaRa.Samples.LearningWcfHost.Test
                 CwlbAsyncData objData = objProxy.EndLongTermActionFull(objProxy.BeginLongTermActionFull(new CwlbAsyncData { Duration = 1, Load = 4, MinimalValue = 5, MaximalValue = 9 }, null, null));
                 Assert.AreEqual(4, objData.Data.Length);
                 Assert.IsTrue(objData.Data.All(iValue => iValue >= 5 && iValue < 9));
+
+                // Der Rückruf an WCF kommt erst, wenn die Verarbeitung abgeschlossen ist.
+                bool bCompleted = false;
+                ManualResetEvent objCalled = new ManualResetEvent(false);
+                using (new OperationContextScope((IContextChannel)objProxy))
+                {
+                    new CwlbDemoServicePerSession().BeginLongTermActionFull(new CwlbAsyncData { Duration = 1, Load = 1 },
+                        objResult => { bCompleted = objResult.IsCompleted; objCalled.Set(); }, null);
+                }
+                Assert.IsTrue(objCalled.WaitOne(Wait));
+                Assert.IsTrue(bCompleted);
                 ((IClientChannel)objProxy).Abort();
             }
             finally

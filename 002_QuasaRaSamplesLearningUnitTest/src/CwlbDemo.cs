@@ -20,7 +20,7 @@ namespace QuasaRa.Samples.LearningUnitTest
       
       if (String.IsNullOrWhiteSpace(strFormat))
       {
-        throw new ArgumentNullException(
+        throw new ArgumentNullException("strFormat",
           "strFormat darf nicht null oder leer sein, oder nur Whitspaces enthalten.");
       }
 

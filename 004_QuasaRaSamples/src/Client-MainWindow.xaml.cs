@@ -164,10 +164,17 @@ namespace QuasaRa.Samples
 		}
 
         /// <summary>
-        /// Runs whether the work ended normally or with an error; the error is not shown here.
+        /// Runs whether the work ended normally or with an error; an error is shown here.
         /// </summary>
         private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         { 
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message,
+                                this.Title, 
+                                MessageBoxButton.OK, 
+                                MessageBoxImage.Error);
+            }
             // freigeben
             _gridEntry.IsEnabled= true;
             _tbStatus.Text      = "Bereit";

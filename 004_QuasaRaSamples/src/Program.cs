@@ -67,8 +67,9 @@ namespace QuasaRa.Samples
                 // --> Client-Klasse und Proxy-Code auf dem Client
                 Console.WriteLine("Benutzung des funktionellen Clients (generiert mit Visual Studio):");
                 // The name must match an endpoint entry in the client configuration file; the
-                // using block disposes the client, which closes its channel.
-                using (var tClient = new OrganizationManagerClient("DefaultBinding_OrganizationManager_OrganizationManager"))
+                // finally block closes its channel, or aborts it when it faulted.
+                var tClient = new OrganizationManagerClient("DefaultBinding_OrganizationManager_OrganizationManager");
+                try
                 {
                     quasara.net.Samples.Data.Company objClientCompany = tClient.GetOrganizationStructure(null);
                     Console.WriteLine("Name der Firma:. . . . . . . {0}", objClientCompany.Name);
@@ -82,13 +83,25 @@ namespace QuasaRa.Samples
                     // Same assumption as in the factory run: the division's first child must be an
                     // Organization.
                     objClientOrga = objClientOrga.Content[0] as quasara.net.Samples.Data.Organization;
-                    Console.WriteLine("Name der Division: . . . . . {0}", objClientOrga.Name);
+                    Console.WriteLine("Name der Vertragsabteilung:  {0}", objClientOrga.Name);
                     Console.WriteLine("Name des Managers: . . . . . {0}", objClientOrga.Manager.Name);
 
                     Console.WriteLine("Mitarbeiter der Division {0}:", objClientOrga.Name);
                     foreach (quasara.net.Samples.Data.OrganizationPart objClientPart in objClientOrga.Content)
                     {
                         Console.WriteLine("   - {0}", objClientPart.Name);
+                    }
+                }
+                finally
+                {
+                    // Ein fehlerhafter Kanal kann nicht geschlossen werden, Close würde den eigentlichen Fehler überdecken
+                    if (tClient.State == CommunicationState.Faulted)
+                    {
+                        tClient.Abort();
+                    }
+                    else
+                    {
+                        tClient.Close();
                     }
                 }
             }

@@ -33,9 +33,13 @@ namespace QuasaRa.Samples.LearningWcfService
         {
             get
             {
-                if (WaitHandle == null)
-                    WaitHandle = new AutoResetEvent(false);
-                return WaitHandle;
+                // Gesperrt wie Complete, damit ein bereits gesetztes Handle nicht überschrieben wird
+                lock (this)
+                {
+                    if (WaitHandle == null)
+                        WaitHandle = new AutoResetEvent(false);
+                    return WaitHandle;
+                }
             }
         }
 
@@ -45,11 +49,14 @@ namespace QuasaRa.Samples.LearningWcfService
 
         public void Complete()
         {
-            IsCompleted = true;
-            if (WaitHandle == null)
-                WaitHandle = new AutoResetEvent(true);
-            else
-                WaitHandle.Set();
+            lock (this)
+            {
+                IsCompleted = true;
+                if (WaitHandle == null)
+                    WaitHandle = new AutoResetEvent(true);
+                else
+                    WaitHandle.Set();
+            }
         }
 
         #endregion IAsyncResult
@@ -116,11 +123,12 @@ namespace QuasaRa.Samples.LearningWcfService
                 CwlbAsyncResult<CwlbAsyncData>(false, objAsyncState);
             // ggf. Initialisierung des Background-Workers
             objAsyncResult.Data = objData;
-            ThreadPool.QueueUserWorkItem(LongTermActionFullWorker, objAsyncResult);
-
-            // Aufrufen hier sinnlos, da man ja gar nicht wissen kann, wann genau die Daten wirklich gesetzt wurden
-            // - nämlich im Thread. Für eine saubere Ausführung muss der Thread das auch auslösen...
-            objAsyncCallback(objAsyncResult);
+            // Der Callback wird erst nach der Verarbeitung im Thread ausgelöst, wenn die Daten gesetzt sind
+            ThreadPool.QueueUserWorkItem(objState =>
+            {
+                LongTermActionFullWorker(objState);
+                objAsyncCallback(objAsyncResult);
+            }, objAsyncResult);
 
             WriteLine("Austritt BeginLongTermActionFull");
             return objAsyncResult;

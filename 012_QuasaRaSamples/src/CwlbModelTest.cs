@@ -40,6 +40,7 @@ namespace QuasaRa.Samples
         public void PerformanceTest()
         {
             var service = default(IwlbPerformanceService);
+            var host = default(ServiceHost);
             try
             {
                 var sw = Stopwatch.StartNew();
@@ -51,6 +52,10 @@ namespace QuasaRa.Samples
                 // reject the message.
                 tcpBinding.ReaderQuotas.MaxArrayLength = Int32.MaxValue;
                 tcpBinding.MaxReceivedMessageSize = Int32.MaxValue;
+                // Der Dienst auf Loopback, wie ihn der PerformanceHost mit tcp_ip anbietet
+                host = new ServiceHost(typeof(CwlbPerformanceService));
+                host.AddServiceEndpoint(typeof(IwlbPerformanceService), tcpBinding, "net.tcp://localhost:5678/LearningWcf");
+                host.Open();
                 service = ChannelFactory<IwlbPerformanceService>
                     .CreateChannel(
                         tcpBinding,
@@ -64,13 +69,20 @@ namespace QuasaRa.Samples
                 sw.Restart();
                 data = service.Modify(data);
                 this.TestContext.WriteLine("Gemessene Zeit: {0}", sw.Elapsed);
-                
+                ((IClientChannel)service).Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Assert.Fail("Die Messung ist fehlgeschlagen: " + ex.Message);
             }
             finally
             {
+                // Ein nicht geschlossener Kanal wird abgebrochen, damit keine Verbindung offen bleibt
+                if (service != null && ((IClientChannel)service).State != CommunicationState.Closed)
+                {
+                    ((IClientChannel)service).Abort();
+                }
+                host?.Close();
             }
         }
 

@@ -105,10 +105,12 @@ namespace QuasaRa.Samples.LearningWcfClient
 
 
                 // open the file...
-                FileStream _objFileStream = new FileStream(_strFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-
-                // and upload it
-                string _strId = _objDocumentStreamProxy.UploadDocument(_objFileStream);
+                string _strId;
+                using (FileStream _objFileStream = new FileStream(_strFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    // and upload it
+                    _strId = _objDocumentStreamProxy.UploadDocument(_objFileStream);
+                }
 
                 // describe the uploaded document with the id returned by the server
                 CwlbDocumentHeader _objDocument = new CwlbDocumentHeader();
@@ -146,7 +148,7 @@ namespace QuasaRa.Samples.LearningWcfClient
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             // If connecting or listing fails, DocumentManager may be left null or faulted, and
-            // later Delete or upload registration will throw.
+            // later Delete or upload registration will fail with a message.
             try
             {
                 // Create the duplex callback object and set the event handler
@@ -262,8 +264,15 @@ namespace QuasaRa.Samples.LearningWcfClient
 
             if (dialog.ShowDialog().GetValueOrDefault())
             {
-                // The upload runs on the worker so the streamed transfer does not block the UI.
-                this._objBackgroundWorker.RunWorkerAsync(dialog.FileName);
+                try
+                {
+                    // The upload runs on the worker so the streamed transfer does not block the UI.
+                    this._objBackgroundWorker.RunWorkerAsync(dialog.FileName);
+                }
+                catch (System.Exception exc)
+                {
+                    ShowException(exc);
+                }
             }
         }
 
@@ -278,7 +287,14 @@ namespace QuasaRa.Samples.LearningWcfClient
 
             if (_objItem != null)
             {
-                this.DocumentManager.RemoveDocument(_objItem);
+                try
+                {
+                    this.DocumentManager.RemoveDocument(_objItem);
+                }
+                catch (System.Exception exc)
+                {
+                    ShowException(exc);
+                }
             }
         }
 

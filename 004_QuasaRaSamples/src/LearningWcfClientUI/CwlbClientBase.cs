@@ -88,9 +88,8 @@ namespace QuasaRa.Samples.LearningWcfClientUI
         /// </summary>
         protected void CheckChannel()
         {
-            // Requires Proxy to exist already; with no proxy, Channel is null and this throws
-            // before Reconnect can create one.
-            if (Channel.State != CommunicationState.Opened)
+            // Without a proxy Channel is null, and Reconnect creates the first one.
+            if (Channel == null || Channel.State != CommunicationState.Opened)
                 Reconnect();
         }
 

@@ -50,9 +50,8 @@ namespace QuasaRa.Samples.LearningWcfContract
          // Assumes a service instance exists when the message arrives; the type name shows which
          // implementation received the call.
          string strServiceType = objInstanceContext.GetServiceInstance().GetType().Name;
-         // SessionId is null on bindings without sessions, so ToString throws there; this logging
-         // needs a session-capable binding.
-         string strSessionId = objChannel.SessionId.ToString();
+         // SessionId is null on bindings without sessions; the log then shows an empty session.
+         string strSessionId = objChannel.SessionId;
          string strLocalAddress = objChannel.LocalAddress.ToString();
          // The operation name is the Action after its last '/'. For example,
          // ".../DemoService/DemoFault" logs "DemoFault". An Action without a '/' gives LastIndexOf
