@@ -194,7 +194,7 @@ namespace QuasaRa.Samples.AssertLibrary
       else
       {
         // A read-only or write-only public property is not counted and must not carry DataMember.
-        CheckNonPublicDataMemberIsDefined(objPropertyInfo);
+        CheckNonPublicDataMemberNotDefined(objPropertyInfo);
         return 0;
       }
     } // CheckExplicitProperty
@@ -233,14 +233,14 @@ namespace QuasaRa.Samples.AssertLibrary
     /// Überprüft, dass das Mitglied des expliziten Datenvertrags nicht mit DatenMember definiert ist. (es wird nur auf non public angewendet)
     /// </summary>
     /// <param name="objInfo">Das zu überprüfende Mitglied.</param>
-    private static void CheckNonPublicDataMemberIsDefined(MemberInfo objInfo)
+    private static void CheckNonPublicDataMemberNotDefined(MemberInfo objInfo)
     {
       DataMemberAttribute objMemberAttribute = objInfo.GetCustomAttribute<DataMemberAttribute>();
       if (objMemberAttribute != null) // Element darf nicht mit DataMember bezeichnet sein
       {
         throw new AssertFailedException(@"Ein nicht öffentliches Element in einem expliziten Datenvertrag soll nicht mit dem Attribut DataMember gekennzeichnet sein.");
       }
-    } // CheckNonPublicDataMemberIsDefined
+    } // CheckNonPublicDataMemberNotDefined
 
     /// <summary>
     /// Simuliert die Serialisierung und Deserialisierung des zu prüfenden Objektes und

@@ -61,20 +61,20 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 
 			// Every wrong-parity value here is passed to the helper, which passes only when the
 			// assertion throws AssertFailedException, for example IsOdd with 6 or IsEven with 5.
-			AssertIsOddNegativetest(CwlbAssert.IsOdd,iShortOdd);
-			AssertIsOddNegativetest(CwlbAssert.IsOdd,iShortOdd, "Der Wert der Variablen '{0}' repräsentiert eine gerade Zahl.", "iValue");
-			AssertIsOddNegativetest(CwlbAssert.IsEven,iShortEven);
-			AssertIsOddNegativetest(CwlbAssert.IsEven,iShortEven, "Der Wert der Variablen '{0}' repräsentiert eine ungerade Zahl.", "iValue");
+			AssertNegativeTest(CwlbAssert.IsOdd,iShortOdd);
+			AssertNegativeTest(CwlbAssert.IsOdd,iShortOdd, "Der Wert der Variablen '{0}' repräsentiert eine gerade Zahl.", "iValue");
+			AssertNegativeTest(CwlbAssert.IsEven,iShortEven);
+			AssertNegativeTest(CwlbAssert.IsEven,iShortEven, "Der Wert der Variablen '{0}' repräsentiert eine ungerade Zahl.", "iValue");
 
-			AssertIsOddNegativetest(CwlbAssert.IsOdd,iIntOdd);
-			AssertIsOddNegativetest(CwlbAssert.IsOdd,iIntOdd, "Der Wert der Variablen '{0}' repräsentiert eine gerade Zahl.", "iValue");
-			AssertIsOddNegativetest(CwlbAssert.IsEven,iIntEven);
-			AssertIsOddNegativetest(CwlbAssert.IsEven,iIntEven, "Der Wert der Variablen '{0}' repräsentiert eine ungerade Zahl.", "iValue");
+			AssertNegativeTest(CwlbAssert.IsOdd,iIntOdd);
+			AssertNegativeTest(CwlbAssert.IsOdd,iIntOdd, "Der Wert der Variablen '{0}' repräsentiert eine gerade Zahl.", "iValue");
+			AssertNegativeTest(CwlbAssert.IsEven,iIntEven);
+			AssertNegativeTest(CwlbAssert.IsEven,iIntEven, "Der Wert der Variablen '{0}' repräsentiert eine ungerade Zahl.", "iValue");
 
-			AssertIsOddNegativetest(CwlbAssert.IsOdd,iLongOdd);
-			AssertIsOddNegativetest(CwlbAssert.IsOdd,iLongOdd, "Der Wert der Variablen '{0}' repräsentiert eine gerade Zahl.", "iValue");
-			AssertIsOddNegativetest(CwlbAssert.IsEven,iLongEven);
-			AssertIsOddNegativetest(CwlbAssert.IsEven,iLongEven, "Der Wert der Variablen '{0}' repräsentiert eine ungerade Zahl.", "iValue");
+			AssertNegativeTest(CwlbAssert.IsOdd,iLongOdd);
+			AssertNegativeTest(CwlbAssert.IsOdd,iLongOdd, "Der Wert der Variablen '{0}' repräsentiert eine gerade Zahl.", "iValue");
+			AssertNegativeTest(CwlbAssert.IsEven,iLongEven);
+			AssertNegativeTest(CwlbAssert.IsEven,iLongEven, "Der Wert der Variablen '{0}' repräsentiert eine ungerade Zahl.", "iValue");
 			}
 
 		/// <summary>
@@ -126,20 +126,20 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 
 			// The extension methods are passed as plain method groups, so the same helper drives
 			// them with the value as the first argument.
-			AssertIsOddNegativetest(CwlbAssertExtensions.AssertIsOdd, iShortOdd);
-			AssertIsOddNegativetest(CwlbAssertExtensions.AssertIsOdd, iShortOdd, "Der Wert der Variablen '{0}' repräsentiert eine gerade Zahl.", "iValue");
-			AssertIsOddNegativetest(CwlbAssertExtensions.AssertIsEven, iShortEven);
-			AssertIsOddNegativetest(CwlbAssertExtensions.AssertIsEven, iShortEven, "Der Wert der Variablen '{0}' repräsentiert eine ungerade Zahl.", "iValue");
+			AssertNegativeTest(CwlbAssertExtensions.AssertIsOdd, iShortOdd);
+			AssertNegativeTest(CwlbAssertExtensions.AssertIsOdd, iShortOdd, "Der Wert der Variablen '{0}' repräsentiert eine gerade Zahl.", "iValue");
+			AssertNegativeTest(CwlbAssertExtensions.AssertIsEven, iShortEven);
+			AssertNegativeTest(CwlbAssertExtensions.AssertIsEven, iShortEven, "Der Wert der Variablen '{0}' repräsentiert eine ungerade Zahl.", "iValue");
 
-			AssertIsOddNegativetest(CwlbAssertExtensions.AssertIsOdd, iIntOdd);
-			AssertIsOddNegativetest(CwlbAssertExtensions.AssertIsOdd, iIntOdd, "Der Wert der Variablen '{0}' repräsentiert eine gerade Zahl.", "iValue");
-			AssertIsOddNegativetest(CwlbAssertExtensions.AssertIsEven, iIntEven);
-			AssertIsOddNegativetest(CwlbAssertExtensions.AssertIsEven, iIntEven, "Der Wert der Variablen '{0}' repräsentiert eine ungerade Zahl.", "iValue");
+			AssertNegativeTest(CwlbAssertExtensions.AssertIsOdd, iIntOdd);
+			AssertNegativeTest(CwlbAssertExtensions.AssertIsOdd, iIntOdd, "Der Wert der Variablen '{0}' repräsentiert eine gerade Zahl.", "iValue");
+			AssertNegativeTest(CwlbAssertExtensions.AssertIsEven, iIntEven);
+			AssertNegativeTest(CwlbAssertExtensions.AssertIsEven, iIntEven, "Der Wert der Variablen '{0}' repräsentiert eine ungerade Zahl.", "iValue");
 
-			AssertIsOddNegativetest(CwlbAssertExtensions.AssertIsOdd, iLongOdd);
-			AssertIsOddNegativetest(CwlbAssertExtensions.AssertIsOdd, iLongOdd, "Der Wert der Variablen '{0}' repräsentiert eine gerade Zahl.", "iValue");
-			AssertIsOddNegativetest(CwlbAssertExtensions.AssertIsEven, iLongEven);
-			AssertIsOddNegativetest(CwlbAssertExtensions.AssertIsEven, iLongEven, "Der Wert der Variablen '{0}' repräsentiert eine ungerade Zahl.", "iValue");
+			AssertNegativeTest(CwlbAssertExtensions.AssertIsOdd, iLongOdd);
+			AssertNegativeTest(CwlbAssertExtensions.AssertIsOdd, iLongOdd, "Der Wert der Variablen '{0}' repräsentiert eine gerade Zahl.", "iValue");
+			AssertNegativeTest(CwlbAssertExtensions.AssertIsEven, iLongEven);
+			AssertNegativeTest(CwlbAssertExtensions.AssertIsEven, iLongEven, "Der Wert der Variablen '{0}' repräsentiert eine ungerade Zahl.", "iValue");
 			}
 
 		/// <summary>
@@ -150,7 +150,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// <param name="objValue">der zu übergebende Wert</param>
 		/// <param name="strMessage">die Textschablone</param>
 		/// <param name="aobjParams">alle Formatschablonenparameter</param>
-		private void AssertIsOddNegativetest<TGeneric>(Action<TGeneric, string, object[]> objMethod, TGeneric objValue, string strMessage = null, params object[] aobjParams)
+		private void AssertNegativeTest<TGeneric>(Action<TGeneric, string, object[]> objMethod, TGeneric objValue, string strMessage = null, params object[] aobjParams)
 			{
 			// The flag is set only when an AssertFailedException escapes the call; any other
 			// exception type is not caught here and fails the test on its own, so only the
@@ -352,7 +352,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		[TestMethod()]
 		[TestCategory("IterationTest")]
 		[Priority(CwlbAssemblyLevelHandling.Low)]
-		public void TestAterationLow()
+		public void TestAIterationLow()
 			{
 			//der direkte Ausgabezeilenbereich
 			CwlbAssemblyLevelHandling.WriteLog(TestContext, "{0}", System.Reflection.MethodInfo.GetCurrentMethod());
@@ -456,7 +456,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		[TestMethod()]
 		[TestCategory("IterationTest")]
 		[Priority(CwlbAssemblyLevelHandling.Low)]
-		public void TestBterationLow()
+		public void TestBIterationLow()
 			{
 			//der direkte Ausgabezeilenbereich
 			CwlbAssemblyLevelHandling.WriteLog(TestContext, "{0}", System.Reflection.MethodInfo.GetCurrentMethod());

@@ -38,10 +38,10 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
         }
 
         /// <summary>
-        ///MyProductiveMethod testen
+        ///DemoMethod testen
         ///</summary>
         [TestMethod()]
-        public void MyProductiveMethodTest()
+        public void DemoMethodTest()
         {
             CwlbDemo target = new CwlbDemo();
             int actual;
@@ -103,11 +103,11 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
             int intParam3 = Convert.ToInt32(TestContext.DataRow["Param3"]);
             // The XML provider delivers the values as strings; Convert.ToInt32 throws
             // FormatException on a non-numeric cell and returns 0 on DBNull.
-            int intATestResult_Expected = Convert.ToInt32(TestContext.DataRow["Result"]);
+            int intExpectedResult = Convert.ToInt32(TestContext.DataRow["Result"]);
             // For example, a row with 2, 3 and 4 expects Result 24, since the logged format treats
             // Calculate as a product of its three parameters.
             int intActualResult = CwlbDemo.Calculate(intParam1, intParam2, intParam3);
-            Assert.AreEqual(intATestResult_Expected, intActualResult, "");
+            Assert.AreEqual(intExpectedResult, intActualResult, "");
             TestContext.WriteLine("Executed Test: {0} * {1} * {2} = {3}", intParam1, intParam2, intParam3, intActualResult);
         }
 
@@ -125,9 +125,9 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
             int intParam1 = Convert.ToInt32(TestContext.DataRow["Param1"]);
             int intParam2 = Convert.ToInt32(TestContext.DataRow["Param2"]);
             int intParam3 = Convert.ToInt32(TestContext.DataRow["Param3"]);
-            int intATestResult_Expected = Convert.ToInt32(TestContext.DataRow["Result"]);
+            int intExpectedResult = Convert.ToInt32(TestContext.DataRow["Result"]);
             int intActualResult = CwlbDemo.Calculate(intParam1, intParam2, intParam3);
-            Assert.AreEqual(intATestResult_Expected, intActualResult, "");
+            Assert.AreEqual(intExpectedResult, intActualResult, "");
             TestContext.WriteLine("Executed Test: {0} * {1} * {2} = {3}", intParam1, intParam2, intParam3, intActualResult);
 
         }
@@ -146,11 +146,11 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
             int intParam2 = Convert.ToInt32(TestContext.DataRow["Param2"]);
             int intParam3 = Convert.ToInt32(TestContext.DataRow["Param3"]);
             // Achtung: ersetze int.Parse(string , CultureInfo.InvariantCulture) durch Convert.ToInt32();
-            int intActualResult_Expected = Convert.ToInt32(TestContext.DataRow["Result"]);
+            int intExpectedResult = Convert.ToInt32(TestContext.DataRow["Result"]);
             // A failed Assert stops only the current row; the remaining rows still run and are
             // reported one by one.
             int intActualResult = CwlbDemo.Calculate(intParam1, intParam2, intParam3);
-            Assert.AreEqual(intActualResult_Expected, intActualResult, "");
+            Assert.AreEqual(intExpectedResult, intActualResult, "");
             TestContext.WriteLine("Executed Test: {0} * {1} * {2} = {3}", intParam1, intParam2, intParam3, intActualResult);
         }
 

@@ -182,9 +182,9 @@ namespace QuasaRa.Samples.LearningWcfClient
         /// <summary>
         /// Shows the message of an exception to the user.
         /// </summary>
-        private static void ShowException(System.Exception excObejct)
+        private static void ShowException(System.Exception excObject)
         {
-            MessageBox.Show(excObejct.Message, "Fehler", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            MessageBox.Show(excObject.Message, "Fehler", MessageBoxButton.OK, MessageBoxImage.Exclamation);
         }
 
         /// <summary>

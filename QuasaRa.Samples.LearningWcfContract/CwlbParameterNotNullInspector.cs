@@ -37,17 +37,17 @@ namespace QuasaRa.Samples.LearningWcfContract
         /// <summary>
         /// Methode die nach der Service ausgeführt wird.
         /// </summary>
-        /// <param name="objOperationName">Name der Service Operation.</param>
+        /// <param name="strOperationName">Name der Service Operation.</param>
         /// <param name="aobjOutputs">Zurückgelieferte Werte.</param>
         /// <param name="objReturnValue">Ergebnis.</param>
         /// <param name="objCorrelationState">korrelierender Wert, der in BeforeCall
         /// zurückgeliefert wird.</param>
         public void
-            AfterCall(string objOperationName, object[] aobjOutputs, 
+            AfterCall(string strOperationName, object[] aobjOutputs, 
                       object objReturnValue, object objCorrelationState)
         {
             Console.WriteLine("Nach Aufruf: {0} liefert den Wert: {1}", 
-                              objOperationName, 
+                              strOperationName, 
                               objReturnValue == null ? "null"
                                                      : objReturnValue.ToString());
         }
@@ -55,15 +55,15 @@ namespace QuasaRa.Samples.LearningWcfContract
         /// <summary>
         /// Methode welche vor dem eigentlichen Dienstaufruf aufgerufen wird.
         /// </summary>
-        /// <param name="objOperationName">Name der Service-Operation.</param>
-        /// <param name="objInputs">Liste der zu übergebenden Parameterwerte.</param>
+        /// <param name="strOperationName">Name der Service-Operation.</param>
+        /// <param name="aobjInputs">Liste der zu übergebenden Parameterwerte.</param>
         /// <returns>Die Hilfsinformation wird von der WCF-Runtime ignoriert</returns>
-        public object BeforeCall(string objOperationName, object[] objInputs)
+        public object BeforeCall(string strOperationName, object[] aobjInputs)
         {
             #region Ausgabe in der Konsole
             // Console.Write rather than WriteLine: the arguments follow on the same line, and the
             // finally block closes it.
-            Console.Write("Vor Aufruf: {0}(", objOperationName);
+            Console.Write("Vor Aufruf: {0}(", strOperationName);
             int iParameter = 0;
             string strParamNotNull = null;
             try
@@ -75,9 +75,9 @@ namespace QuasaRa.Samples.LearningWcfContract
                     if (iParameter > 0)
                     { Console.Write(", "); }
                     Console.Write("{0} = {1}", objInfo.Name,
-                                  objInputs[iParameter] == null
+                                  aobjInputs[iParameter] == null
                                      ? "null"
-                                     : objInputs[iParameter].ToString());
+                                     : aobjInputs[iParameter].ToString());
                     // A null list means no parameter is checked; the call is only printed.
                     if (ParameterNotNull != null
                         && ParameterNotNull.Contains(objInfo.Name))
@@ -85,7 +85,7 @@ namespace QuasaRa.Samples.LearningWcfContract
                         // Only the first null listed parameter is recorded, so the exception names
                         // a single parameter even when several are null.
                         if (string.IsNullOrEmpty(strParamNotNull)
-                            && objInputs[iParameter] == null)
+                            && aobjInputs[iParameter] == null)
                         {
                             strParamNotNull = objInfo.Name;   
                         }

@@ -37,13 +37,13 @@ namespace QuasaRa.Samples.LearningWcfImplementation
 
 		public void ApplyDispatchBehavior(ServiceDescription serviceDescription, ServiceHostBase serviceHostBase)
 		{
-			foreach (ChannelDispatcher cwlbChannelDispatcher in serviceHostBase.ChannelDispatchers)
+			foreach (ChannelDispatcher objChannelDispatcher in serviceHostBase.ChannelDispatchers)
 			{
 				// A new handler is created for each channel dispatcher, so dispatchers never share
 				// one instance; if the type cannot be cast to IErrorHandler, Create returns null
 				// and the default handler is used instead.
 				IErrorHandler errorHandler = ErrorHandlerType != null ? Create() : null;
-				cwlbChannelDispatcher.ErrorHandlers.Add(errorHandler ?? new CwlbErrorHandler());
+				objChannelDispatcher.ErrorHandlers.Add(errorHandler ?? new CwlbErrorHandler());
 			}
 		}
 

@@ -48,13 +48,13 @@ namespace QuasaRa.Samples.LearningWcfImplementation
 				if (excObject is InvalidOperationException)
 				{
 					// ... erzeuge einen Fehler ...
-					CwlbDemoFault cwlbDemoFault = new CwlbDemoFault();
+					CwlbDemoFault objDemoFault = new CwlbDemoFault();
 					// This text goes into the fault detail, while the original exception message
 					// becomes the fault reason.
-					cwlbDemoFault.Message = "Dienstfehler gefangen";
+					objDemoFault.Message = "Dienstfehler gefangen";
 					// The typed detail only reaches clients as such if the contract declares
 					// CwlbDemoFault as a fault contract.
-					FaultException<CwlbDemoFault> faultException = new FaultException<CwlbDemoFault>(cwlbDemoFault, new FaultReason(excObject.Message));
+					FaultException<CwlbDemoFault> faultException = new FaultException<CwlbDemoFault>(objDemoFault, new FaultReason(excObject.Message));
 
 					// .... und schreibe ihn aus.
 					System.ServiceModel.Channels.MessageFault messageFault = faultException.CreateMessageFault();
@@ -65,11 +65,11 @@ namespace QuasaRa.Samples.LearningWcfImplementation
 				else
 				{
 					// Andernfalls erstelle nur einen Fehler allgemeinerer Form ...
-					CwlbDemoFault cwlbDemoFault = new CwlbDemoFault();
+					CwlbDemoFault objDemoFault = new CwlbDemoFault();
 					// Every other exception type, including framework ones, is reported with this
 					// general text but still carries its own message as the reason.
-					cwlbDemoFault.Message = "Allgemeiner Dienstfehler gefangen";
-					FaultException<CwlbDemoFault> faultException = new FaultException<CwlbDemoFault>(cwlbDemoFault, new FaultReason(excObject.Message));
+					objDemoFault.Message = "Allgemeiner Dienstfehler gefangen";
+					FaultException<CwlbDemoFault> faultException = new FaultException<CwlbDemoFault>(objDemoFault, new FaultReason(excObject.Message));
 
 					// ... und schreibe ebenfalls diesen aus.
 					System.ServiceModel.Channels.MessageFault messageFault = faultException.CreateMessageFault();

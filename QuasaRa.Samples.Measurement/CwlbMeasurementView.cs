@@ -12,10 +12,10 @@ namespace QuasaRa.Samples
 	{
 		#region ctors
 
-		public CwlbMeasurementView(CwlbMeasurementModel cwlbMeasurement)
+		public CwlbMeasurementView(CwlbMeasurementModel objMeasurementModel)
 		{
 			// speichern
-			Model = cwlbMeasurement;
+			Model = objMeasurementModel;
 
 			Overview            = new ObservableCollection<CwlbOverviewDetailView>();
 			InProcess           = new ObservableCollection<CwlbDetailView>();

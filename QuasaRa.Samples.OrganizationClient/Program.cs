@@ -68,10 +68,10 @@ namespace QuasaRa.Samples
                 Console.WriteLine("Benutzung des funktionellen Clients (generiert mit Visual Studio):");
                 // The name must match an endpoint entry in the client configuration file; the
                 // finally block closes its channel, or aborts it when it faulted.
-                var tClient = new OrganizationManagerClient("DefaultBinding_OrganizationManager_OrganizationManager");
+                var objClient = new OrganizationManagerClient("DefaultBinding_OrganizationManager_OrganizationManager");
                 try
                 {
-                    quasara.net.Samples.Data.Company objClientCompany = tClient.GetOrganizationStructure(null);
+                    quasara.net.Samples.Data.Company objClientCompany = objClient.GetOrganizationStructure(null);
                     Console.WriteLine("Name der Firma:. . . . . . . {0}", objClientCompany.Name);
                     Console.WriteLine("Name der CEO:  . . . . . . . {0}", objClientCompany.CEO.Name);
                     Console.WriteLine("Name der CFO:  . . . . . . . {0}", objClientCompany.CFO.Name);
@@ -95,19 +95,19 @@ namespace QuasaRa.Samples
                 finally
                 {
                     // Ein fehlerhafter Kanal kann nicht geschlossen werden, Close würde den eigentlichen Fehler überdecken
-                    if (tClient.State == CommunicationState.Faulted)
+                    if (objClient.State == CommunicationState.Faulted)
                     {
-                        tClient.Abort();
+                        objClient.Abort();
                     }
                     else
                     {
-                        tClient.Close();
+                        objClient.Close();
                     }
                 }
             }
-            catch (Exception tEx)
+            catch (Exception objException)
             {
-                Console.WriteLine(tEx.Message);
+                Console.WriteLine(objException.Message);
             }
             finally
             {

@@ -30,11 +30,11 @@ namespace QuasaRa.Samples
         public EwlbRoundtripState RoundtripState { get; private set; }
 
         static Stopwatch _objStopwatch = Stopwatch.StartNew();
-        static object SnychronizationObject = new Object();
+        static object SynchronizationObject = new Object();
 
         public CwlbDemoData()
         {
-            lock (SnychronizationObject) InstanceCounter++;
+            lock (SynchronizationObject) InstanceCounter++;
         }
 
         static public CwlbDemoData Create(System.Random objRandom, int iBytes = 0)
@@ -62,12 +62,12 @@ namespace QuasaRa.Samples
         {
             // Deserialization does not run the constructor, so the count is raised here. A copy
             // received over the wire is counted again.
-            lock (SnychronizationObject) InstanceCounter++;
+            lock (SynchronizationObject) InstanceCounter++;
         }
 
         static public CwlbDemoData Modify(CwlbDemoData objData)
         {
-            lock (SnychronizationObject) // Simple Speed-Upper, do not lock in a true server! 
+            lock (SynchronizationObject) // Simple Speed-Upper, do not lock in a true server! 
             {
                 try
                 {

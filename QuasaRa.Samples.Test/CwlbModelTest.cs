@@ -19,18 +19,18 @@ namespace QuasaRa.Samples
         public void CreateModel()
         {
             BackgroundWorker backgroundWorker = new BackgroundWorker();
-            var m = new CwlbMeasurementModel();
-            Assert.IsNotNull(m, "Das Modell darf nicht der Instanzierung nicht null sein.");
-            Assert.IsNotNull(m.LocalMachineName, "Der Maschinenname darf nach der Erstellung nicht null sein.");
-            Assert.IsNotNull(m.IpAddressLocalMachine, "Die IP Adresse darf nach der Erstellung nicht null sein.");
+            var model = new CwlbMeasurementModel();
+            Assert.IsNotNull(model, "Das Modell darf nicht der Instanzierung nicht null sein.");
+            Assert.IsNotNull(model.LocalMachineName, "Der Maschinenname darf nach der Erstellung nicht null sein.");
+            Assert.IsNotNull(model.IpAddressLocalMachine, "Die IP Adresse darf nach der Erstellung nicht null sein.");
 
-            m.InitializeMeasurement(backgroundWorker, 0x0100_0000, true);
-            Assert.IsNotNull(m.DataLengthCollection, "Die DataLengthColelction ist nicht initialisert.");
+            model.InitializeMeasurement(backgroundWorker, 0x0100_0000, true);
+            Assert.IsNotNull(model.DataLengthCollection, "Die DataLengthColelction ist nicht initialisert.");
             // With a maximum of 0x0100_0000 the model is expected to produce exactly 19 data
             // lengths, none of them zero.
-            Assert.AreEqual(m.DataLengthCollection.Count, 19, "Es sind zuwenige Dateneinträge generiert worden.");
-            Assert.AreEqual(m.MeasurementCaseCollection.Count, 4, "Dei Anzahl der Messfälle stimmt nicht.");  
-            foreach (var length in m.DataLengthCollection)
+            Assert.AreEqual(model.DataLengthCollection.Count, 19, "Es sind zuwenige Dateneinträge generiert worden.");
+            Assert.AreEqual(model.MeasurementCaseCollection.Count, 4, "Dei Anzahl der Messfälle stimmt nicht.");  
+            foreach (var length in model.DataLengthCollection)
             {
                 Assert.AreNotEqual(0, length, "Eine Datenlänge ist nicht korrekt initialisiert.");
             }
