@@ -19,10 +19,9 @@ namespace QuasaRa.Samples
                 // IwlbDemoService Interface
                 serviceHost = new ServiceHost(typeof(CwlbDemoService));
                 ServiceEndpoint objEndpoint = serviceHost.AddServiceEndpoint(typeof(IwlbDemoService), new NetTcpBinding(SecurityMode.None), 
-                    String.Format("net.tcp://localhost:4711/{0}", "DemoService"));
+                    "net.tcp://localhost:4711/DemoService");
                 // Der Inspektor setzt die Kultur jeder Anfrage aus den Headern des Clients
                 objEndpoint.Behaviors.Add(new CwlbServerMessageBehavior<CwlbServerMessageInspector>());
-                ServiceThrottlingBehavior throttle = new ServiceThrottlingBehavior();
                 // The metadata behavior must exist before Open, otherwise the IMetadataExchange
                 // endpoint below has no metadata to serve.
                 ServiceMetadataBehavior smb = serviceHost.Description.Behaviors.Find<ServiceMetadataBehavior>();
@@ -35,7 +34,7 @@ namespace QuasaRa.Samples
                 // The metadata gets a port of its own (4712), because Mono cannot open two
                 // listeners on one port; clients find the service at 4711/DemoService.
                 serviceHost.AddServiceEndpoint(typeof(IMetadataExchange),
-                    new NetTcpBinding(SecurityMode.None), String.Format("net.tcp://localhost:4712/mex"));
+                    new NetTcpBinding(SecurityMode.None), "net.tcp://localhost:4712/mex");
 
                 // Open the ServiceHost
                 serviceHost.Open();

@@ -99,8 +99,7 @@ namespace QuasaRa.Samples.LearningWcfService
             Thread.Sleep(iDuration * 1000);
 
             var random = new Random();
-            var cobjResult = new 
-                List<int>();
+            var cobjResult = new List<int>();
             for (int iRun = 0; iRun < iAmount; iRun++)
             {
                 cobjResult.Add(random.Next(iMinValue, iMaxValue));
@@ -119,8 +118,7 @@ namespace QuasaRa.Samples.LearningWcfService
         public IAsyncResult BeginLongTermActionFull(CwlbAsyncData objData, AsyncCallback objAsyncCallback, object objAsyncState)
         {
             WriteLine("Eintritt BeginLongTermActionFull");
-            var objAsyncResult = new
-                CwlbAsyncResult<CwlbAsyncData>(false, objAsyncState);
+            var objAsyncResult = new CwlbAsyncResult<CwlbAsyncData>(false, objAsyncState);
             // ggf. Initialisierung des Background-Workers
             objAsyncResult.Data = objData;
             // Der Callback wird erst nach der Verarbeitung im Thread ausgelöst, wenn die Daten gesetzt sind
@@ -138,8 +136,7 @@ namespace QuasaRa.Samples.LearningWcfService
         {
             WriteLine("Eintritt EndLongTermActionFull");
 
-            var objAsyncResult = objResult
-                as CwlbAsyncResult<CwlbAsyncData>;
+            var objAsyncResult = objResult as CwlbAsyncResult<CwlbAsyncData>;
 
             if (!objAsyncResult.CompletedSynchronously)
                 if (!objAsyncResult.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(1)))
@@ -168,11 +165,9 @@ namespace QuasaRa.Samples.LearningWcfService
         {
             WriteLine("Eintritt LongTermActionFullWorker");
 
-            var objResult = objState
-                as CwlbAsyncResult<CwlbAsyncData>;
+            var objResult = objState as CwlbAsyncResult<CwlbAsyncData>;
 
-            var objRandom = new
-                Random();
+            var objRandom = new Random();
 
             try
             {
@@ -182,8 +177,7 @@ namespace QuasaRa.Samples.LearningWcfService
                 }
 
                 // Verarbeitung in Sekunden
-                var objComplete = DateTime.UtcNow +
-                       TimeSpan.FromSeconds(objResult.Data.Duration);
+                var objComplete = DateTime.UtcNow + TimeSpan.FromSeconds(objResult.Data.Duration);
 
                 while (objComplete > DateTime.UtcNow)
                 {

@@ -28,19 +28,17 @@ namespace QuasaRa.Samples.LearningWcfService
 
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string pathofitem = files[i];
-
-                    FileInfo f = new FileInfo(pathofitem);
+                    FileInfo objFileInfo = new FileInfo(files[i]);
 
                     documents.Add(new CwlbDocumentHeader()
                     {
-                        Name = f.Name,
-                        Size = f.Length
+                        Name = objFileInfo.Name,
+                        Size = objFileInfo.Length
                     });
                 }
             }
 
-            return documents.ToList();
+            return documents;
         }
 
         public void RegisterDocument(CwlbDocumentHeader objDocumentHeader)

@@ -46,7 +46,7 @@ namespace QuasaRa.Samples
                 }
                 catch (WaitHandleCannotBeOpenedException)
                 {
-                    Console.WriteLine(string.Format("Maschinenname: {0}", Environment.MachineName));
+                    Console.WriteLine("Maschinenname: {0}", Environment.MachineName);
                     Console.WriteLine("Host gestartet ...");
                     Console.ReadLine();
                 }

@@ -59,7 +59,7 @@ namespace QuasaRa.Samples
                 service = ChannelFactory<IwlbPerformanceService>
                     .CreateChannel(
                         tcpBinding,
-                        new EndpointAddress($"net.tcp://localhost:5678/LearningWcf"));               
+                        new EndpointAddress("net.tcp://localhost:5678/LearningWcf"));               
                 var data = new CwlbDemoData();
                 // 0x0100_0000 is 16,777,216 bytes (16 MB), the same size used in CreateModel.
                 data.BinaryData = new Byte[0x0100_0000];

@@ -10,16 +10,16 @@ namespace QuasaRa.Samples
         /// </summary>
         public CwlbCompany GetOrganizationStructure(string strCompanyId)
         {
-            CwlbCompany objCompany = CreateOrganizationPart<CwlbCompany>("WCF Company") as CwlbCompany;
+            CwlbCompany objCompany = CreateOrganizationPart<CwlbCompany>("WCF Company");
             // CEO and CFO are also added to the company's Content, so they appear as members as
             // well as in these properties.
             objCompany.CEO = AddPersonToOrganization(objCompany, "Master", "Peter");
             objCompany.CFO = AddPersonToOrganization(objCompany, "Monait", "Annarosa");
-            CwlbOrganization objContracts = AddStructureElementToOrganisation(objCompany, "Verträge") as CwlbOrganization;
+            CwlbOrganization objContracts = AddStructureElementToOrganisation(objCompany, "Verträge");
             objContracts.Manager = objCompany.CEO;
             // objContracts is reassigned, so the next persons are added to the "Datenverträge"
             // sub-organization, not to "Verträge".
-            objContracts = AddStructureElementToOrganisation(objContracts, "Datenverträge") as CwlbOrganization;
+            objContracts = AddStructureElementToOrganisation(objContracts, "Datenverträge");
             objContracts.Manager = objCompany.CFO;
             AddPersonToOrganization(objContracts, "Ambrunnen", "Fritz");
             AddPersonToOrganization(objContracts, "Aufderalp", "Gertrud");
@@ -30,16 +30,15 @@ namespace QuasaRa.Samples
         }
 
         /// <summary>
-        /// Builds any organization part with the given name and a fresh Guid string as its id. The
-        /// caller casts the result back to T. Structure elements get an empty Content list here, so
-        /// the Add helpers can append children without a null check.
+        /// Builds any organization part with the given name and a fresh Guid string as its id.
+        /// Structure elements get an empty Content list here, so the Add helpers can append children
+        /// without a null check.
         /// </summary>
-        private CwlbOrganizationPart CreateOrganizationPart<T>(string strName) where T : CwlbOrganizationPart, new()
+        private T CreateOrganizationPart<T>(string strName) where T : CwlbOrganizationPart, new()
         {
             T objNewPart = new T();
             objNewPart.Name = strName;
-            Guid newGuid = Guid.NewGuid();
-            objNewPart.Id = newGuid.ToString();
+            objNewPart.Id = Guid.NewGuid().ToString();
             if (objNewPart is CwlbStructureElement)
             {
                 ((CwlbStructureElement)(object)objNewPart).Content = new List<CwlbOrganizationPart>();
@@ -47,9 +46,9 @@ namespace QuasaRa.Samples
             return objNewPart;
         }
 
-        private CwlbStructureElement AddStructureElementToOrganisation(CwlbStructureElement objElement, string strName)
+        private CwlbOrganization AddStructureElementToOrganisation(CwlbStructureElement objElement, string strName)
         {
-            CwlbOrganization objOrganization = CreateOrganizationPart<CwlbOrganization>(strName) as CwlbOrganization;
+            CwlbOrganization objOrganization = CreateOrganizationPart<CwlbOrganization>(strName);
             objElement.Content.Add(objOrganization);
             objOrganization.ParentOrganization = objElement;
             return objOrganization;
@@ -57,7 +56,7 @@ namespace QuasaRa.Samples
 
         private CwlbPerson AddPersonToOrganization(CwlbStructureElement objElement, string strName, string strFirstName)
         {
-            CwlbPerson objPerson = CreateOrganizationPart<CwlbPerson>(strName) as CwlbPerson;
+            CwlbPerson objPerson = CreateOrganizationPart<CwlbPerson>(strName);
             objPerson.FirstName = strFirstName;
             objElement.Content.Add(objPerson);
             objPerson.ParentOrganization = objElement;
