@@ -6,6 +6,7 @@ namespace QuasaRa.Samples.LearningWcfClient
     using System.ServiceModel.Channels;
     using System.ServiceModel.Dispatcher;
     using System.Threading;
+    using QuasaRa.Samples.LearningWcfContract;
 
     /// <summary>
     /// Adds the thread's current culture and UI culture to every outgoing request.
@@ -18,8 +19,8 @@ namespace QuasaRa.Samples.LearningWcfClient
         {
             // Sends the caller thread's culture names as two headers in one namespace, so the
             // service can format replies per request.
-            objRequest.Headers.Add(MessageHeader.CreateHeader("Culture", "http://quasaRa.net/Samples/Header", Thread.CurrentThread.CurrentCulture.Name));
-            objRequest.Headers.Add(MessageHeader.CreateHeader("UICulture", "http://quasaRa.net/Samples/Header", Thread.CurrentThread.CurrentUICulture.Name));
+            objRequest.Headers.Add(MessageHeader.CreateHeader(GwlbConstants.MessageInspectionCulture, "http://quasaRa.net/Samples/Header", Thread.CurrentThread.CurrentCulture.Name));
+            objRequest.Headers.Add(MessageHeader.CreateHeader(GwlbConstants.MessageInspectionUICulture, "http://quasaRa.net/Samples/Header", Thread.CurrentThread.CurrentUICulture.Name));
             // No correlation state is needed because AfterReceiveReply does nothing with the
             // reply.
             return null;

@@ -311,7 +311,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Hier für die Priorität HIGh
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("CheckinTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryCheckinTest)]
 		[Priority(CwlbAssemblyLevelHandling.High)]
 		public void TestACheckinHigh()
 			{
@@ -324,7 +324,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Hier für die Priorität LOW
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("CheckinTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryCheckinTest)]
 		[Priority(CwlbAssemblyLevelHandling.Low)]
 		public void TestACheckinLow()
 			{
@@ -337,7 +337,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Hier für die Priorität HIGh
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("IterationTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryIterationTest)]
 		[Priority(CwlbAssemblyLevelHandling.High)]
 		public void TestAIterationHigh()
 			{
@@ -350,7 +350,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Hier für die Priorität LOW
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("IterationTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryIterationTest)]
 		[Priority(CwlbAssemblyLevelHandling.Low)]
 		public void TestAIterationLow()
 			{
@@ -363,7 +363,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Hier für die Priorität HIGh
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("ProductTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryProductTest)]
 		[Priority(CwlbAssemblyLevelHandling.High)]
 		public void TestAProductHigh()
 			{
@@ -376,7 +376,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Hier für die Priorität LOW
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("ProductTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryProductTest)]
 		[Priority(CwlbAssemblyLevelHandling.Low)]
 		public void TestAProductLow()
 			{
@@ -415,7 +415,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Hier für die Priorität HIGh
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("CheckinTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryCheckinTest)]
 		[Priority(CwlbAssemblyLevelHandling.High)]
 		public void TestBCheckinHigh()
 			{
@@ -428,7 +428,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Hier für die Priorität LOW
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("CheckinTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryCheckinTest)]
 		[Priority(CwlbAssemblyLevelHandling.Low)]
 		public void TestBCheckinLow()
 			{
@@ -441,7 +441,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Hier für die Priorität HIGh
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("IterationTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryIterationTest)]
 		[Priority(CwlbAssemblyLevelHandling.High)]
 		public void TestBIterationHigh()
 			{
@@ -454,7 +454,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Hier für die Priorität LOW
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("IterationTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryIterationTest)]
 		[Priority(CwlbAssemblyLevelHandling.Low)]
 		public void TestBIterationLow()
 			{
@@ -467,7 +467,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Hier für die Priorität HIGh
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("ProductTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryProductTest)]
 		[Priority(CwlbAssemblyLevelHandling.High)]
 		public void TestBProductHigh()
 			{
@@ -480,7 +480,7 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Hier für die Priorität LOW
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("ProductTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryProductTest)]
 		[Priority(CwlbAssemblyLevelHandling.Low)]
 		public void TestBProductLow()
 			{
@@ -492,9 +492,9 @@ namespace QuasaRa.Samples.LearningUnitTest.Test
 		/// Eine Testmethode mit allen Kategorien, zur Demonstation für die Mehrfachverwebdung von TestCategory
 		/// </summary>
 		[TestMethod()]
-		[TestCategory("CheckinTest")]
-		[TestCategory("IterationTest")]
-		[TestCategory("ProductTest")]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryCheckinTest)]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryIterationTest)]
+		[TestCategory(CwlbAssemblyLevelHandling.CategoryProductTest)]
 		[Priority(CwlbAssemblyLevelHandling.Low)]
 		public void TestBAllCategoriesLow()
 			{

@@ -7,7 +7,7 @@ namespace QuasaRa.Samples.LearningWcfContracts
     ///     Defines service functions of DPLJ dispatcher service to process delayed job receipt
     /// </summary>
     [ServiceContract( Name = "DemoDispatcherService",
-                      Namespace = "http://QuasaRa.example/LearningWcf",
+                      Namespace = GwlbGlobals.WcfNamespace,
                       CallbackContract = typeof( IwlbDemoDispatcherCallback ) )]
     public interface IwlbDemoDispatcherService
     {

@@ -7,7 +7,7 @@ namespace QuasaRa.Samples.LearningWcfContracts
     ///     Defines service functions of Demo service as the entry point
     /// </summary>
     [ServiceContract( Name = "DemoService",
-                      Namespace = "http://QuasaRa.example/LearningWcf",
+                      Namespace = GwlbGlobals.WcfNamespace,
                       CallbackContract = typeof( IwlbDemoServiceCallback ) )]
     public interface IwlbDemoService : IDisposable
     {

@@ -8,7 +8,7 @@ namespace QuasaRa.Samples.LearningWcfContracts
     ///     Defines service functions of DPLJ Worker service
     /// </summary>
     [ServiceContract( Name = "DemoWorkerService",
-                      Namespace = "http://QuasaRa.example/LearningWcf" )]
+                      Namespace = GwlbGlobals.WcfNamespace )]
     public interface IwlbDemoWorkerService : IDisposable
     {
         /// <summary>

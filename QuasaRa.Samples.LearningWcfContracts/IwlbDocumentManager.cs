@@ -28,7 +28,7 @@ namespace QuasaRa.Samples.LearningWcfContracts
     void RemoveDocument(CwlbDocumentHeader objDocumentHeader);
   }
 
-  [System.ServiceModel.ServiceContractAttribute(Name = "DocumentStream", Namespace = "http://quasaRa.net/Samples/Service")]
+  [System.ServiceModel.ServiceContractAttribute(Name = "DocumentStream", Namespace = GwlbConstants.XmlNamespaceService)]
   public interface IwlbDocumentStream
   {
     [FaultContractAttribute(typeof(System.ServiceModel.FaultException))]

@@ -3,6 +3,7 @@ using System.ServiceModel.Channels;
 using System.ServiceModel;
 using System.Globalization;
 using System.Threading;
+using QuasaRa.Samples.LearningWcfContract;
 
 namespace QuasaRa.Samples.LearningWcfImplementation
 {
@@ -15,7 +16,7 @@ namespace QuasaRa.Samples.LearningWcfImplementation
 		public object AfterReceiveRequest(ref Message objRequest, IClientChannel objChannel, InstanceContext objInstanceContext)
 		{
 			// Versuche die Culture aus dem Nachrichtenheader zu lesen.
-			int i = objRequest.Headers.FindHeader("Culture", "http://quasaRa.net/Samples/Header");
+			int i = objRequest.Headers.FindHeader(GwlbConstants.MessageInspectionCulture, "http://quasaRa.net/Samples/Header");
 
 			if (i != -1)
 			{
@@ -30,7 +31,7 @@ namespace QuasaRa.Samples.LearningWcfImplementation
 			}
 
 			// Versuche die UICulture aus dem Nachrichtenheader zu lesen.
-			i = objRequest.Headers.FindHeader("UICulture", "http://quasaRa.net/Samples/Header");
+			i = objRequest.Headers.FindHeader(GwlbConstants.MessageInspectionUICulture, "http://quasaRa.net/Samples/Header");
 
 			if (i != -1)
 			{
