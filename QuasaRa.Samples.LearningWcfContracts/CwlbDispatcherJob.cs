@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Threading;
 
 namespace QuasaRa.Samples.LearningWcfContracts
 {
@@ -10,11 +9,6 @@ namespace QuasaRa.Samples.LearningWcfContracts
     /// </summary>
     public class CwlbDispatcherJob : INotifyPropertyChanged
     {
-        /// <summary>
-        ///     Contains a reference to the PropertyChanged event handler of the class
-        /// </summary>
-        private PropertyChangedEventHandler objPropertyChangedEvent;
-
         /// <summary>
         ///     Contains the ID of the object
         /// </summary>
@@ -53,38 +47,7 @@ namespace QuasaRa.Samples.LearningWcfContracts
         /// <summary>
         ///     Event for value change detector. (e.g. data binding against the control)
         /// </summary>
-        public event PropertyChangedEventHandler PropertyChanged
-        {
-            // Subscribers are added with a lock-free compare-and-swap loop instead of a lock, so
-            // handlers can be attached from any thread without losing a concurrent add or remove.
-            add
-            {
-                PropertyChangedEventHandler objPropertyChangedEventHandler = this.objPropertyChangedEvent;
-                PropertyChangedEventHandler objPropertyChangedEventHandler2;
-                do
-                {
-                    objPropertyChangedEventHandler2 = objPropertyChangedEventHandler;
-                    // CompareExchange only stores the combined delegate if the field still holds
-                    // the snapshot; it returns the value it found, and a mismatch means another
-                    // thread changed the list, so the loop retries on the fresh value.
-                    objPropertyChangedEventHandler = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.objPropertyChangedEvent, ( PropertyChangedEventHandler )Delegate.Combine( objPropertyChangedEventHandler2, value ), objPropertyChangedEventHandler2 );
-                }
-                while( objPropertyChangedEventHandler != objPropertyChangedEventHandler2 );
-            }
-            // Mirrors the add accessor; removing a handler that was never attached leaves the list
-            // unchanged, and removing the last one sets the field back to null.
-            remove
-            {
-                PropertyChangedEventHandler objPropertyChangedEventHandler = this.objPropertyChangedEvent;
-                PropertyChangedEventHandler objPropertyChangedEventHandler2;
-                do
-                {
-                    objPropertyChangedEventHandler2 = objPropertyChangedEventHandler;
-                    objPropertyChangedEventHandler = Interlocked.CompareExchange<PropertyChangedEventHandler>( ref this.objPropertyChangedEvent, ( PropertyChangedEventHandler )Delegate.Remove( objPropertyChangedEventHandler2, value ), objPropertyChangedEventHandler2 );
-                }
-                while( objPropertyChangedEventHandler != objPropertyChangedEventHandler2 );
-            }
-        }
+        public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
         ///     Gets or sets the ID of the object
@@ -170,10 +133,10 @@ namespace QuasaRa.Samples.LearningWcfContracts
             this.ReceivedCallback = DateTime.Now;
             this.Status = EwlbDispatcherJobState.ReceivedCallback;
 
-            // Reading the field once per line through the null-conditional operator means an empty
+            // Reading the event once per line through the null-conditional operator means an empty
             // subscriber list raises nothing and does not throw.
-            this.objPropertyChangedEvent?.Invoke( this, new PropertyChangedEventArgs( "ReceivedCallback" ) );
-            this.objPropertyChangedEvent?.Invoke( this, new PropertyChangedEventArgs( "Status" ) );
+            this.PropertyChanged?.Invoke( this, new PropertyChangedEventArgs( "ReceivedCallback" ) );
+            this.PropertyChanged?.Invoke( this, new PropertyChangedEventArgs( "Status" ) );
         }
     }
 }
