@@ -115,9 +115,6 @@ namespace QuasaRa.Samples
         /// </summary>
         private void Worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            //
-            // Block 1
-            //
             MeasurementModel.InitializeMeasurement(Worker,_iMaxByte,_bExcludeFirst);
             //
             // Clear
